@@ -7,7 +7,7 @@ namespace wPDF {
 /// Imports for the 32-bit engine. Each method maps to a WPDF_ entry point; ExactSpelling stops the
 /// runtime from trying A or W suffixed names, so the exported names must match exactly.
 /// </summary>
-internal class wRTF2PDFDLL
+internal class wPDFControlDLL
 {
 	/// <summary>
 	/// This constant is not referenced; each import states its CharSet directly, so changing it has
@@ -124,10 +124,10 @@ internal class wRTF2PDFDLL
 }
 
 /// <summary>
-/// The 64-bit copy of wRTF2PDFDLL. Every signature and entry point must stay identical to the
+/// The 64-bit copy of wPDFControlDLL. Every signature and entry point must stay identical to the
 /// 32-bit class, and only the DLL name differs, so any change must be made in both classes.
 /// </summary>
-internal class wRTF2PDFDLLx64
+internal class wPDFControlDLLx64
 {
 	private const CharSet wPDFCharset =CharSet.Unicode;
 	/// <summary>

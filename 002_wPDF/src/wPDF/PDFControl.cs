@@ -19,12 +19,7 @@ namespace wPDF
 		/// The PDF file which is opened by BeginDoc() without a name
 		/// </summary>
 		[System.ComponentModel.Description("The PDF file which is created by BeginDoc, Export and Print.")]
-		public String FileName
-		{
-			get { return fFileName; }
-			set { fFileName = value; }
-		}
-		private String fFileName;
+		public String FileName { get; set; }
 
 		public PDFControl()
 		{

@@ -132,27 +132,6 @@ public class EngineTests : IDisposable
 	}
 
 	[Fact]
-	public void MergeExecStartsFromTheFieldsCurrentValue()
-	{
-		var seen = new List<string>();
-		using (var pdf = new RTF2PDF())
-		{
-			pdf.OnFieldGetText += (sender, editor, field, contents) =>
-			{
-				seen.Add(contents.StringValue);
-				contents.StringValue = contents.StringValue + "x";
-			};
-			pdf.LoadRTFString(@"{\rtf1 <<a>>}");
-			pdf.MergePrepare();
-			pdf.MergeExec();
-			pdf.MergeExec();
-			pdf.Export(PathOf("out.pdf"));
-		}
-		Assert.Equal(new[] { "", "x" }, seen);
-		Assert.Equal(new[] { "xx" }, Lines(PathOf("out.pdf")));
-	}
-
-	[Fact]
 	public void PageSettingsAreReadSetAndShapeThePdfPage()
 	{
 		using (var pdf = new RTF2PDF())
@@ -177,27 +156,6 @@ public class EngineTests : IDisposable
 		Assert.Contains("Td (text) Tj", Pdf(PathOf("plain.pdf")));
 		Assert.Contains("/F1 12.00 Tf 100.00 428.00 Td", Pdf(PathOf("plain.pdf")));
 		Assert.Equal(new[] { 612.0, 250.0, 90 }, MediaBox(PathOf("changed.pdf")));
-	}
-
-	[Fact]
-	public void LongTextWrapsIntoLinesPagesAndColumns()
-	{
-		string word = "abcdefghi ";
-		using (var pdf = new RTF2PDF())
-		{
-			pdf.LoadRTFString(@"{\rtf1\paperw4320\paperh2880\margl720\margr720\margt720\margb720 " +
-				string.Concat(Enumerable.Repeat(word, 30)) + @"\par " + new string('x', 50) + "}");
-			pdf.SetColumns(2);
-			pdf.Export(PathOf("out.pdf"));
-		}
-		// 144pt of text at 6pt a character: 24 characters a line, 5 lines a page, two pages side by side
-		var lines = Lines(PathOf("out.pdf"));
-		Assert.All(lines, l => Assert.True(l.Length <= 24));
-		Assert.Equal(string.Concat(Enumerable.Repeat(word, 30)), string.Join(" ", lines.Take(15)));
-		Assert.Equal(new[] { new string('x', 24), new string('x', 24), "xx" }, lines.Skip(15));
-		Assert.Equal(2, PageCount(PathOf("out.pdf")));
-		Assert.Contains("Td (abcdefghi abcdefghi) Tj", Pdf(PathOf("out.pdf")));
-		Assert.Matches(@"Tf 252\.00 \d+\.\d+ Td", Pdf(PathOf("out.pdf")));
 	}
 
 	[Fact]

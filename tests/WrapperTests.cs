@@ -1,8 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using FenleLor;
 using Xunit;
 
@@ -67,5 +71,33 @@ public class WrapperTests
 		{
 			Marshal.FreeHGlobal(buffer);
 		}
+	}
+
+	[Flags]
+	public enum Parts { A = 1, B = 2, AB = 3, C = 4 }
+
+	public class PartsHolder { public Parts Value { get; set; } }
+
+	// A property grid's context and editor service; its drop-down closes with nothing changed.
+	class Grid : ITypeDescriptorContext, IWindowsFormsEditorService
+	{
+		public IContainer Container { get { return null; } }
+		public object Instance { get { return new PartsHolder(); } }
+		public PropertyDescriptor PropertyDescriptor { get { return TypeDescriptor.GetProperties(typeof(PartsHolder))["Value"]; } }
+		public bool OnComponentChanging() { return true; }
+		public void OnComponentChanged() { }
+		public object GetService(Type serviceType) { return this; }
+		public void DropDownControl(Control control) { }
+		public void CloseDropDown() { }
+		public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
+	}
+
+	[Fact]
+	public void EnumFlagsEditorKeepsAnUnchangedValue()
+	{
+		var editor = (UITypeEditor)Activator.CreateInstance(typeof(Image2Picture).Assembly.GetType("CymeTia.EnumFlagsEd"), true);
+		var grid = new Grid();
+		Assert.Equal(Parts.A, editor.EditValue(grid, grid, Parts.A));
+		Assert.Equal(Parts.AB | Parts.C, editor.EditValue(grid, grid, Parts.AB | Parts.C));
 	}
 }

@@ -158,10 +158,9 @@ namespace CymeTia
 							String s = (atts.Length > 0) ? atts[0].Description : str;
 							int valval = (int)Convert.ChangeType(value, typeof(int));
 							CheckItem chk = new CheckItem(allparent, str, evalval, s);
-							// An item starts checked when any of its bits are set in the current
-							// value, so for a multi-bit member partial overlap also counts as
-							// checked.
-							checklist.Items.Add(chk, (valval & evalval)>0);
+							// An item starts checked when all of its bits are set in the current
+							// value, so a multi-bit member is not checked by partial overlap.
+							checklist.Items.Add(chk, (valval & evalval)==evalval);
 						}
 					}
                                            
@@ -177,9 +176,13 @@ namespace CymeTia
 					edSvc.DropDownControl(listpanel);
 
 					lineCount=0;
-					// The counter is reused to sum the checked values; summing equals OR only
-					// while the members use disjoint bits.
-					foreach(CheckItem chk in checklist.CheckedItems) lineCount += chk.value;
+					// The counter is reused to OR the checked values, so bits shared by several
+					// members count once.
+					foreach(CheckItem chk in checklist.CheckedItems) lineCount |= chk.value;
+
+					// The drop-down has closed: its controls and the label's font are released.
+					listpanel.Dispose();
+					description.Font.Dispose();
 
 					// When nothing is checked the result is the enum's zero value.
 					return Enum.ToObject(context.PropertyDescriptor.PropertyType, lineCount);

@@ -106,7 +106,9 @@ namespace FenleLor
 				else
 					if (buflen < 0x32000) buflen = 0x32000;
 			}
-			// Sixteen spare bytes are allocated beyond the reported size in both buffers.
+			// Sixteen spare bytes are allocated beyond the reported size in both buffers; the
+			// buffer of an earlier call is freed first.
+			Marshal.FreeCoTaskMem(buffer);
 			buffer = Marshal.AllocCoTaskMem(buflen+16);
 			charbuf = new byte [buflen+16];
 			
@@ -124,6 +126,7 @@ namespace FenleLor
 			// Frees the native buffer; after this the wrapper holds no stream and cannot read or
 			// write.
 			Marshal.FreeCoTaskMem(buffer);
+			buffer = IntPtr.Zero;
 			buflen = 0;
 			myStream = null;
 		}
@@ -242,13 +245,15 @@ namespace FenleLor
 		}
 
 		/// <summary>
-		/// Encodes the image into a new memory stream in its raw format; GetData copies from this
-		/// stream, so this call must come first.
+		/// Encodes the image into a new memory stream in its raw format, or as PNG for an image made
+		/// in memory (MemoryBmp), which has no encoder of its own; GetData copies from this stream,
+		/// so this call must come first.
 		/// </summary>
 		public int GetDataLen ()
 		{
 			myStream = new System.IO.MemoryStream ();
-			myImage.Save (myStream, myImage.RawFormat);
+			myImage.Save (myStream, myImage.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.MemoryBmp)
+				? System.Drawing.Imaging.ImageFormat.Png : myImage.RawFormat);
 			return (int)myStream.Length;
 		}
 

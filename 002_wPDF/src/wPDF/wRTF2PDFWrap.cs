@@ -141,6 +141,7 @@ namespace wPDF
 
 					// Print custom watermark
 					ThisWPDLLInt.eOnPaintWatermark(ThisWPDLLInt, Editor, Mode, G, x,y,X1,Y1,Xres,Yres);
+					G.Dispose();
 				}
 				catch (System.Exception)
 				{
@@ -504,6 +505,11 @@ namespace wPDF
 			// The callback pointer is cleared in the engine before the events object is dropped,
 			// so the engine cannot call into a released object during or after disposal.
 			Command(20,0);			
+			// The reference taken by GetIUnknownForObject is released once the engine no longer
+			// holds the pointer; a second Dispose finds it cleared.
+			if (iEvents!=IntPtr.Zero)
+				System.Runtime.InteropServices.Marshal.Release(iEvents);
+			iEvents=IntPtr.Zero;
 			// Keeps the events object reachable until the engine has been told to stop using it.
 			System.GC.KeepAlive(fEvents);			
 			fEvents=null;
@@ -682,8 +688,8 @@ namespace wPDF
 
 			try
 			{
-				// Here any non-zero result counts as success.
-				Ok = Command(1100, OutputFileName)!=0;
+				// As in Export(), only a result above 0 counts as success.
+				Ok = Command(1100, OutputFileName)>0;
 			}
 			finally
 			{

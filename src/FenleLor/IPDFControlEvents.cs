@@ -5,8 +5,9 @@ using System.Runtime.InteropServices;
 namespace FenleLor
 {
     /// <summary>
-    /// The events interface which the engine calls on the object registered with command 20. The
-    /// engine calls the methods by their place in the vtable, so the order must not change.
+    /// The events interface which the engine calls on the object registered with
+    /// commands.WPSYS_SETEVENTS. The engine calls the methods by their place in the vtable, so the
+    /// order must not change.
     /// </summary>
     [ComImport]
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]

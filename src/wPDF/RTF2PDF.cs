@@ -269,11 +269,11 @@ namespace wPDF
 			// On 64-bit processes the COM pointer is passed through the IntPtr overload, because
 			// casting it to int would cut off the upper half of the address.
 			if (IntPtr.Size==8)
-				CommandIntPtr(20,iEvents);
+				CommandIntPtr(FenleLor.commands.WPSYS_SETEVENTS,iEvents);
 			else
-				Command(20,(int)iEvents);
+				Command(FenleLor.commands.WPSYS_SETEVENTS,(int)iEvents);
 
-			// Registering the callback object (command 20) comes first so the engine can raise
+			// Registering the callback object (WPSYS_SETEVENTS) comes first so the engine can raise
 			// events from then on.
 			Command(1000);
 
@@ -504,7 +504,7 @@ namespace wPDF
 
 			// The callback pointer is cleared in the engine before the events object is dropped,
 			// so the engine cannot call into a released object during or after disposal.
-			Command(20,0);			
+			Command(FenleLor.commands.WPSYS_SETEVENTS,0);			
 			// The reference taken by GetIUnknownForObject is released once the engine no longer
 			// holds the pointer; a second Dispose finds it cleared.
 			if (iEvents!=IntPtr.Zero)

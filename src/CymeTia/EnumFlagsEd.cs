@@ -145,22 +145,22 @@ namespace CymeTia
                   
 					foreach(String str in Enum.GetNames(context.PropertyDescriptor.PropertyType))
 					{
-						object eval = Enum.Parse(context.PropertyDescriptor.PropertyType, str);
-						int evalval = (int)Convert.ChangeType(eval, typeof(int));
+						object member = Enum.Parse(context.PropertyDescriptor.PropertyType, str);
+						int memberValue = (int)Convert.ChangeType(member, typeof(int));
 						// A zero member would stay checked for any value and would add nothing to
 						// the sum, so it is left out.
-						if (evalval != 0){
+						if (memberValue != 0){
 							lineCount++;
 							FieldInfo info = context.PropertyDescriptor.PropertyType.GetField(str);
 							DescriptionAttribute[] atts = (DescriptionAttribute[])info.GetCustomAttributes(typeof(DescriptionAttribute), false);
 							// Uses the member's Description attribute as the hover text, or the
 							// member name when there is none.
-							String s = (atts.Length > 0) ? atts[0].Description : str;
-							int valval = (int)Convert.ChangeType(value, typeof(int));
-							CheckItem chk = new CheckItem(allparent, str, evalval, s);
+							String hint = (atts.Length > 0) ? atts[0].Description : str;
+							int currentValue = (int)Convert.ChangeType(value, typeof(int));
+							CheckItem chk = new CheckItem(allparent, str, memberValue, hint);
 							// An item starts checked when all of its bits are set in the current
 							// value, so a multi-bit member is not checked by partial overlap.
-							checklist.Items.Add(chk, (valval & evalval)==evalval);
+							checklist.Items.Add(chk, (currentValue & memberValue)==memberValue);
 						}
 					}
                                            

@@ -12,10 +12,10 @@ namespace CymeTia
 		{
 			// GetBuffer may be longer than the written data, so only Length bytes are copied.
 			int Len = (int)Length;
-			Array Data = Array.CreateInstance( Type.GetType("System.Byte"), Len );
+			byte[] Data = new byte[Len];
 			Array.Copy( GetBuffer(), Data, Len );
 
-			return Data as byte[];
+			return Data;
 		}
 
 		/// <summary>
@@ -91,9 +91,7 @@ namespace CymeTia
 		/// </summary>
 		public int Append(string Data){
 			if (Data != null){
-				byte[] data;
-				System.Text.ASCIIEncoding ascii = new System.Text.ASCIIEncoding();
-				data = ascii.GetBytes(Data);
+				byte[] data = System.Text.Encoding.ASCII.GetBytes(Data);
 				Write(data, 0, data.Length);
 				return data.Length;
 			}

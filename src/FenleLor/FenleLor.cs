@@ -165,7 +165,7 @@ namespace FenleLor
 				// stream takes only managed arrays.
 				Marshal.Copy(buffer, charbuf, 0, Len);
 				myStream.Write(charbuf, 0, Len);
-				return (int)Len;
+				return Len;
 			}
 			catch(Exception e){
 				FLastException = e.Message;
@@ -201,7 +201,7 @@ namespace FenleLor
 
 		public IntPtr GetHGlobal()
 		{
-			return (IntPtr)0;
+			return IntPtr.Zero;
 		}
 	}
 
